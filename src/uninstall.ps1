@@ -1,4 +1,4 @@
-﻿# Removes 办好事: started by Uninstaller.exe from a temp copy.
+﻿# Removes the app named below: started by Uninstaller.exe from a temp copy.
 $name = '办好事'
 # Wait for the uninstaller to exit so its exe can be deleted.
 Start-Sleep -Seconds 2
